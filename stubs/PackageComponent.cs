@@ -35,6 +35,7 @@ namespace Stubs
         {
             bstrFileContentsData = null;
             _currentFile = null;
+            _encrypted = false;
             try
             {
                 using(var package = new ZipFile(bstrFilePackagePath) { Password = bstrPassword })
