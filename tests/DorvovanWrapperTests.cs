@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Text;
 
 using ICSharpCode.SharpZipLib.Zip;
@@ -63,9 +64,11 @@ namespace Dorvovan.Tests
         }
 
         [Fact]
-        public void ExtractWritesTheCurrentFileToThePath()
+        public void ExtractWritesTheCurrentFileToThePathAndThrowsAFailedStatus()
         {
             string destination = Path.Combine(_folder, "notes.txt");
+            Assert.Throws<COMException>(() => _wrapper.extractCurrentFileToFile(destination));
+            Assert.Throws<COMException>(() => new DorvovanWrapper().extractCurrentFileToFile(destination));
             _wrapper.openAndGetFilePackage(Package("secret", "notes"), "secret", out _);
             _wrapper.extractCurrentFileToFile(destination);
             Assert.Equal("notes", File.ReadAllText(destination));

@@ -16,7 +16,7 @@ namespace Dorvovan
 
         public void extractCurrentFileToFile(string filePath)
         {
-            _dorvovan64.extractCurrentFileToFile(filePath);
+            Marshal.ThrowExceptionForHR(_dorvovan64.extractCurrentFileToFile(filePath));
         }
 
         public int openAndGetFilePackage(string upgradeFilePath, string cstrEncUuid, out string fileContent)

@@ -27,8 +27,8 @@ namespace Dorvovan
 
         public void extractCurrentFileToFile(string filePath)
         {
-            // The HRESULT-style int returned by the component is discarded here.
-            _dorvovan.extractCurrentFileToFile(filePath);
+            // A failure in the HRESULT-style int returned by the component is thrown here.
+            Marshal.ThrowExceptionForHR(_dorvovan.extractCurrentFileToFile(filePath));
         }
 
         public int openAndGetFilePackage(string upgradeFilePath, string cstrEncUuid, out string fileContent)
